@@ -93,7 +93,7 @@ namespace Android.Support.V7.Widget
         /// <summary>
         /// Holds the view of one row.
         /// </summary>
-        public abstract class ViewHolder : IDisposable
+        public abstract class ViewHolder
         {
             protected ViewHolder(View itemView)
             {

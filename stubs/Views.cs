@@ -75,8 +75,6 @@ namespace Android.Views
 
     public enum OverScrollMode
     {
-        Always,
-        IfContentScrolls,
         Never
     }
 
