@@ -58,7 +58,7 @@ namespace Freed.Android.Lists.UI
             SetOnRefreshListener(this);
         }
 
-        void OnLoadMore(object sender, System.EventArgs e)
+        void OnLoadMore(object sender, EventArgs e)
         {
             DoLoadMore?.Invoke(sender, e);
         }
@@ -70,7 +70,7 @@ namespace Freed.Android.Lists.UI
 
         public void OnRefresh()
         {
-            DoRefresh?.Invoke(this, new System.EventArgs());
+            DoRefresh?.Invoke(this, new EventArgs());
         }
 
         class ScrollListener : RecyclerView.OnScrollListener
@@ -92,7 +92,7 @@ namespace Freed.Android.Lists.UI
                     // Set before raising the event so further scroll callbacks during the load do
                     // not request again.
                     IsLoading = true;
-                    DoLoadMore?.Invoke(this, new System.EventArgs());
+                    DoLoadMore?.Invoke(this, new EventArgs());
                 }
             }
         }
