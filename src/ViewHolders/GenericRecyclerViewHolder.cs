@@ -1,4 +1,5 @@
 using System;
+using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
 
@@ -11,7 +12,7 @@ namespace Freed.Android.Lists.ViewHolders
     public abstract class GenericRecyclerViewHolder<T> : RecyclerView.ViewHolder
     {
         private Action<int> _listener;
-        public abstract void ConfigureItem(T data, int position, int count, int selected, global::Android.Content.Context context, RecyclerView.Adapter adapter);
+        public abstract void ConfigureItem(T data, int position, int count, int selected, Context context, RecyclerView.Adapter adapter);
 
         protected GenericRecyclerViewHolder(View itemView) : base(itemView)
         {
